@@ -707,7 +707,7 @@ namespace Prompter
 					} else if (TrackBar1.Value == 0) {
 						speedvar = 32;
 					}
-					// Forward movement has no limit. The 65535-pixel height set on load leaves
+					// Forward movement has no limit. The 32767-pixel height set on load leaves
 					// room for a long script.
 					TextBox1.Location = new System.Drawing.Point(TextBox1.Location.X, TextBox1.Location.Y - speedvar);
 				}
@@ -750,7 +750,7 @@ namespace Prompter
 				// Reading mode restores the tall read-only box without scroll bars, so scrolling
 				// again depends on moving the control.
 				TextBox1.Location = new System.Drawing.Point(0, 0);
-				TextBox1.Size = new Size(Label1.Width - 56, 65535);
+				TextBox1.Size = new Size(Label1.Width - 56, 32767);
 				TextBox1.ScrollBars = ScrollBars.None;
 				TextBox1.ReadOnly = true;
 				editor = false;
@@ -811,7 +811,7 @@ namespace Prompter
 		private void Form1_Load1(object sender, EventArgs e)
 		{
 			TextBox1.Location = new System.Drawing.Point(0, 0);
-			TextBox1.Size = new Size(Label1.Width - 56, 65535);
+			TextBox1.Size = new Size(Label1.Width - 56, 32767);
 			TextBox1.ScrollBars = ScrollBars.None;
 			TextBox1.ReadOnly = true;
 			editor = false;

@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Prompter.Tests
+{
+	public class Form1Tests
+	{
+		[Fact]
+		public void StartOpensTheWindowInReadingMode()
+		{
+			Form1 seen = null;
+			bool readOnly = false, icon = false;
+			ScrollBars bars = ScrollBars.Both;
+			Rectangle box = Rectangle.Empty;
+			float points = 0;
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += (s, e) => {
+				foreach (Form f in Application.OpenForms) {
+					if (f is Form1 form && form.Visible) {
+						timer.Stop();
+						seen = form;
+						readOnly = form.TextBox1.ReadOnly;
+						bars = form.TextBox1.ScrollBars;
+						box = form.TextBox1.Bounds;
+						points = form.TextBox1.Font.SizeInPoints;
+						icon = form.Icon != null;
+						form.Close();
+						return;
+					}
+				}
+			};
+			timer.Start();
+			Form1.Main();
+			timer.Dispose();
+
+			Assert.NotNull(seen);
+			Assert.True(readOnly);
+			Assert.Equal(ScrollBars.None, bars);
+			Assert.Equal(new Point(0, 0), box.Location);
+			Assert.Equal(32767, box.Height);
+			Assert.Equal(56f, points);
+			Assert.True(icon);
+		}
+	}
+}

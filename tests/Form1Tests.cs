@@ -1,6 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -43,6 +44,23 @@ namespace Prompter.Tests
 			Assert.Equal(32767, box.Height);
 			Assert.Equal(56f, points);
 			Assert.True(icon);
+		}
+
+		[Fact]
+		public void F1OpensANewHelpWindowAtEachPress()
+		{
+			using (var form = new Form1()) {
+				form.Show();
+				for (int press = 1; press <= 2; press++) {
+					typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(form, new object[] { new KeyEventArgs(Keys.F1) });
+					Application.DoEvents();
+					Assert.Equal(press, Application.OpenForms.OfType<Form2>().Count());
+				}
+				foreach (var help in Application.OpenForms.OfType<Form2>().ToList()) {
+					help.Close();
+				}
+			}
 		}
 	}
 }

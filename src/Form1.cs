@@ -434,13 +434,13 @@ namespace Prompter
 			//OpenFileDialog1
 			//
 			this.OpenFileDialog1.DefaultExt = "txt";
-			this.OpenFileDialog1.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*\"";
+			this.OpenFileDialog1.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*";
 			this.OpenFileDialog1.Title = "Load Prompter File";
 			//
 			//SaveFileDialog1
 			//
 			this.SaveFileDialog1.DefaultExt = "txt";
-			this.SaveFileDialog1.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*\"";
+			this.SaveFileDialog1.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*";
 			this.SaveFileDialog1.Title = "Save Prompter File";
 			//
 			//Timer1
@@ -608,7 +608,7 @@ namespace Prompter
 				TextBox1.Text = promptRead.ReadToEnd();
 				promptRead.Close();
 				Button13.Show();
-				Form.ActiveForm.Text = "PlanePrompter " + OpenFileDialog1.FileName;
+				Text = "PlanePrompter " + OpenFileDialog1.FileName;
 			} else {
 				MessageBox.Show("The Cancel button was clicked or Esc was pressed");
 			}

@@ -663,6 +663,7 @@ namespace Prompter
 
 		private void Button6_Click(object sender, EventArgs e)
 		{
+			slider();
 		}
 
 		/// <summary>

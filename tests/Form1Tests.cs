@@ -157,5 +157,161 @@ namespace Prompter.Tests
 				Assert.False(form.Button13.Visible);
 			}
 		}
+
+		static Form1 Shown()
+		{
+			var form = new Form1();
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		/// <summary>Lets the events run until the timer has ticked count times.</summary>
+		static void PumpTicks(Timer timer, int count)
+		{
+			int ticks = 0;
+			EventHandler tick = (s, e) => ticks++;
+			timer.Tick += tick;
+			var end = DateTime.Now.AddSeconds(10);
+			while (ticks < count && DateTime.Now < end) {
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(5);
+			}
+			timer.Tick -= tick;
+		}
+
+		static int Top(Form1 form)
+		{
+			return form.TextBox1.Location.Y;
+		}
+
+		[Fact]
+		public void NegativeTogglesBlackOnWhiteAndBack()
+		{
+			using (var form = Shown()) {
+				form.Button7.PerformClick();
+				Assert.Equal(Color.White, form.TextBox1.BackColor);
+				Assert.Equal(Color.Black, form.TextBox1.ForeColor);
+				form.Button7.PerformClick();
+				Assert.Equal(Color.Black, form.TextBox1.BackColor);
+				Assert.Equal(Color.White, form.TextBox1.ForeColor);
+			}
+		}
+
+		[Fact]
+		public void EditModeTogglesEditingAndReading()
+		{
+			using (var form = Shown()) {
+				form.Button9.PerformClick();
+				form.Button10.PerformClick();
+				Assert.Equal(new Point(0, 0), form.TextBox1.Location);
+				Assert.Equal(form.Label1.Height + 8, form.TextBox1.Height);
+				Assert.Equal(ScrollBars.Vertical, form.TextBox1.ScrollBars);
+				Assert.False(form.TextBox1.ReadOnly);
+				Assert.All(new Control[] { form.Button3, form.Button5, form.Button6, form.Button8, form.Button9, form.TrackBar1 }, c => Assert.False(c.Visible));
+
+				form.Button10.PerformClick();
+				Assert.Equal(32767, form.TextBox1.Height);
+				Assert.Equal(ScrollBars.None, form.TextBox1.ScrollBars);
+				Assert.True(form.TextBox1.ReadOnly);
+				Assert.All(new Control[] { form.Button3, form.Button5, form.Button8, form.Button9, form.TrackBar1 }, c => Assert.True(c.Visible));
+			}
+		}
+
+		[Fact]
+		public void SliderAdvancesStandsAndMovesBackToTheStart()
+		{
+			using (var form = Shown()) {
+				form.TrackBar1.Value = 0;
+				PumpTicks(form.Timer1, 3);
+				int top = Top(form);
+				Assert.True(top < 0);
+
+				form.TrackBar1.Value = 5;
+				PumpTicks(form.Timer1, 3);
+				Assert.Equal(top, Top(form));
+
+				form.TrackBar1.Value = 10;
+				PumpTicks(form.Timer1, -top / 32 + 3);
+				Assert.Equal(0, Top(form));
+			}
+		}
+
+		[Fact]
+		public void EachSliderValueStepsByItsDistanceFromTheMiddle()
+		{
+			using (var form = Shown()) {
+				form.Timer1.Enabled = false;
+				var steps = new int[11];
+				for (int value = 0; value <= 10; value++) {
+					int top = Top(form);
+					form.TrackBar1.Value = value;
+					typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Timer1, new object[] { EventArgs.Empty });
+					steps[value] = Top(form) - top;
+				}
+				Assert.Equal(new[] { -32, -16, -6, -4, -2, 0, 2, 4, 6, 16, 32 }, steps);
+			}
+		}
+
+		[Fact]
+		public void StepButtonsMove7Or14AndUpStopsAtTheStart()
+		{
+			using (var form = Shown()) {
+				form.Button8.PerformClick();
+				Assert.Equal(0, Top(form));
+				form.Button9.PerformClick();
+				Assert.Equal(-7, Top(form));
+				form.Button3.PerformClick();
+				Assert.Equal(-21, Top(form));
+				form.Button8.PerformClick();
+				Assert.Equal(-14, Top(form));
+				form.Button5.PerformClick();
+				Assert.Equal(0, Top(form));
+				form.Button5.PerformClick();
+				Assert.Equal(0, Top(form));
+			}
+		}
+
+		[Fact]
+		public void FontButtonsStepBy2AndTheSizeBoxTakesNumbersAbove4()
+		{
+			using (var form = Shown()) {
+				form.Button11.PerformClick();
+				Assert.Equal(58f, form.TextBox1.Font.SizeInPoints);
+				Assert.Equal("58", form.TextBox2.Text);
+				form.Button12.PerformClick();
+				Assert.Equal(56f, form.TextBox1.Font.SizeInPoints);
+				Assert.Equal("56", form.TextBox2.Text);
+
+				form.TextBox2.Text = "20";
+				Assert.Equal(20f, form.TextBox1.Font.SizeInPoints);
+				form.TextBox2.Text = "ab";
+				form.TextBox2.Text = "4";
+				Assert.Equal(20f, form.TextBox1.Font.SizeInPoints);
+
+				form.TextBox2.Text = "6";
+				form.Button12.PerformClick();
+				Assert.Equal(6f, form.TextBox1.Font.SizeInPoints);
+			}
+		}
+
+		[Fact]
+		public void SliderOffStopsAndOnRestartsScrolling()
+		{
+			using (var form = Shown()) {
+				form.TrackBar1.Value = 0;
+				form.slider();
+				Assert.False(form.Timer1.Enabled);
+				using (var clock = new Timer { Interval = 30 }) {
+					clock.Start();
+					PumpTicks(clock, 5);
+				}
+				Assert.Equal(0, Top(form));
+
+				form.slider();
+				PumpTicks(form.Timer1, 2);
+				Assert.True(Top(form) < 0);
+			}
+		}
 	}
 }

@@ -671,10 +671,11 @@ namespace Prompter
 		/// nothing. Values 6 to 10 move the text back toward the start, and values 0 to 4 advance
 		/// it, with the step growing the further the thumb sits from 5. For example, value 9 gives
 		/// 16 px per tick, about 530 px per second, and value 0 gives 32 px per tick.
+		/// Nothing moves in edit mode.
 		/// </summary>
 		private void Timer1_Tick(object sender, EventArgs e)
 		{
-			if (sliderstat == "on") {
+			if (sliderstat == "on" && editor == false) {
 				// speedvar keeps its last value between ticks. Every value in the slider's 0 to 10
 				// range sets it before it is used.
 				if (TrackBar1.Value >= 6) {
@@ -778,9 +779,15 @@ namespace Prompter
 		{
 			// Rereads the file last picked in the load dialog. This button becomes visible only
 			// after a successful load.
-			promptRead = System.IO.File.OpenText(OpenFileDialog1.FileName);
-			TextBox1.Text = promptRead.ReadToEnd();
-			promptRead.Close();
+			// A file moved or deleted since then gives a message instead of a crash.
+			try {
+				promptRead = System.IO.File.OpenText(OpenFileDialog1.FileName);
+				TextBox1.Text = promptRead.ReadToEnd();
+			} catch (System.IO.IOException ex) {
+				MessageBox.Show(ex.Message);
+			} finally {
+				promptRead?.Close();
+			}
 		}
 
 		private void Button12_Click(object sender, EventArgs e)

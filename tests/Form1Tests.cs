@@ -203,7 +203,9 @@ namespace Prompter.Tests
 		{
 			using (var form = Shown()) {
 				form.Button9.PerformClick();
+				form.TrackBar1.Value = 0;
 				form.Button10.PerformClick();
+				PumpTicks(form.Timer1, 3);
 				Assert.Equal(new Point(0, 0), form.TextBox1.Location);
 				Assert.Equal(form.Label1.Height + 8, form.TextBox1.Height);
 				Assert.Equal(ScrollBars.Vertical, form.TextBox1.ScrollBars);
@@ -215,6 +217,8 @@ namespace Prompter.Tests
 				Assert.Equal(ScrollBars.None, form.TextBox1.ScrollBars);
 				Assert.True(form.TextBox1.ReadOnly);
 				Assert.All(new Control[] { form.Button3, form.Button5, form.Button8, form.Button9, form.TrackBar1 }, c => Assert.True(c.Visible));
+				PumpTicks(form.Timer1, 2);
+				Assert.True(Top(form) < 0);
 			}
 		}
 

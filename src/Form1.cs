@@ -779,7 +779,7 @@ namespace Prompter
 		{
 			// Rereads the file last picked in the load dialog. This button becomes visible only
 			// after a successful load.
-			// A file moved or deleted since then gives a message instead of a crash.
+			// A file moved or deleted since then shows the error in a message.
 			try {
 				promptRead = System.IO.File.OpenText(OpenFileDialog1.FileName);
 				TextBox1.Text = promptRead.ReadToEnd();

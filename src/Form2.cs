@@ -1,7 +1,5 @@
-using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace Prompter
@@ -24,18 +22,7 @@ namespace Prompter
 			base.Dispose(disposing);
 		}
 
-		internal virtual TextBox TextBox1 {
-			get { return _TextBox1; }
-			[MethodImplAttribute(MethodImplOptions.Synchronized)]
-			set {
-				if (_TextBox1 != null) {
-				}
-				_TextBox1 = value;
-				if (_TextBox1 != null) {
-				}
-			}
-		}
-		private TextBox _TextBox1;
+		internal TextBox TextBox1;
 		private IContainer components;
 
 		[System.Diagnostics.DebuggerStepThrough()]

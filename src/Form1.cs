@@ -24,7 +24,7 @@ namespace Prompter
 
 		public Form1()
 		{
-			Load += Form1_Load1;
+			Load += Form1_Load;
 			KeyDown += Form1_KeyDown;
 			txback = "black";
 			sliderstat = "on";
@@ -816,7 +816,7 @@ namespace Prompter
 		/// The designer creates the box in an editable state. This puts it into reading mode at
 		/// startup so it matches editor = false.
 		/// </summary>
-		private void Form1_Load1(object sender, EventArgs e)
+		private void Form1_Load(object sender, EventArgs e)
 		{
 			TextBox1.Location = new System.Drawing.Point(0, 0);
 			TextBox1.Size = new Size(Label1.Width - 56, 32767);

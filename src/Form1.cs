@@ -54,11 +54,7 @@ namespace Prompter
 			get { return _TrackBar1; }
 			[MethodImplAttribute(MethodImplOptions.Synchronized)]
 			set {
-				if (_TrackBar1 != null) {
-				}
 				_TrackBar1 = value;
-				if (_TrackBar1 != null) {
-				}
 			}
 		}
 
@@ -68,11 +64,7 @@ namespace Prompter
 			get { return _TextBox1; }
 			[MethodImplAttribute(MethodImplOptions.Synchronized)]
 			set {
-				if (_TextBox1 != null) {
-				}
 				_TextBox1 = value;
-				if (_TextBox1 != null) {
-				}
 			}
 		}
 		private TextBox _TextBox1;
@@ -96,11 +88,7 @@ namespace Prompter
 			get { return _SaveFileDialog1; }
 			[MethodImplAttribute(MethodImplOptions.Synchronized)]
 			set {
-				if (_SaveFileDialog1 != null) {
-				}
 				_SaveFileDialog1 = value;
-				if (_SaveFileDialog1 != null) {
-				}
 			}
 		}
 		private SaveFileDialog _SaveFileDialog1;
@@ -276,11 +264,7 @@ namespace Prompter
 			get { return _Label1; }
 			[MethodImplAttribute(MethodImplOptions.Synchronized)]
 			set {
-				if (_Label1 != null) {
-				}
 				_Label1 = value;
-				if (_Label1 != null) {
-				}
 			}
 		}
 		private Label _Label1;

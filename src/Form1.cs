@@ -20,7 +20,6 @@ namespace Prompter
 		private short speedvar;
 		private bool editor;
 		private short fsize;
-		private short fsize2;
 
 		public Form1()
 		{
@@ -30,7 +29,6 @@ namespace Prompter
 			sliderstat = "on";
 			speedvar = 0;
 			fsize = 56;
-			fsize2 = 56;
 			// The fields above are set before the controls exist. InitializeComponent must run
 			// after them.
 			InitializeComponent();
@@ -790,8 +788,7 @@ namespace Prompter
 			// the font here. Setting TextBox2.Text from the +/- buttons also runs this handler
 			// with the same size.
 			if (Microsoft.VisualBasic.Information.IsNumeric(TextBox2.Text) && Microsoft.VisualBasic.CompilerServices.Conversions.ToDouble(TextBox2.Text) > 4) {
-                fsize2 = Microsoft.VisualBasic.CompilerServices.Conversions.ToShort(TextBox2.Text);
-				TextBox1.Font = new Font("Arial", fsize2);
+				TextBox1.Font = new Font("Arial", Microsoft.VisualBasic.CompilerServices.Conversions.ToShort(TextBox2.Text));
                 fsize = (short)Math.Round(TextBox1.Font.SizeInPoints);
 			}
 		}
